@@ -1,0 +1,7 @@
+using UnityEngine;
+
+namespace MKGlowSystem {
+	public enum MKGlowType {
+		Selective, Fullscreen
+	}
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace Vuforia
+{
+    /// <summary>
+    /// A MonoBehaviour that implements BackgroundPlaneAbstractBehaviour.
+    /// </summary>
+    public class BackgroundPlaneBehaviour : BackgroundPlaneAbstractBehaviour
+    {
+
+    }
+}

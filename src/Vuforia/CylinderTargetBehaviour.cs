@@ -1,0 +1,16 @@
+using UnityEngine;
+
+namespace Vuforia
+{
+
+    /// <summary>
+
+    /// A MonoBehaviour that implements CylinderTargetAbstractBehaviour.
+
+    /// </summary>
+
+    public class CylinderTargetBehaviour : CylinderTargetAbstractBehaviour
+    {
+
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Vuforia
+{
+    /// <summary>
+    /// A MonoBehaviour that implements HideExcessAreaAbstractBehaviour.
+    /// </summary>
+    public class HideExcessAreaBehaviour : HideExcessAreaAbstractBehaviour
+    {
+    }
+}
