@@ -47,7 +47,7 @@ namespace Solmedex.iGuide
 			// Unfortunately the infotainment enum is defined in such a way that nligi = 0 and ngi = 1!
 			var infotainment = NativeBridge.Instance.GetInfotainment();
 
-			if (infotainment == Infotainment.nligi)
+			if (infotainment == Infotainment.InControlTouchAkaNLI)
 			{
 				cluster = hotspotListWithTouchScreenProDisabled;
 				UnityApplicationPresenter.Instance.ResetThisSplineTiming(Hotspot.Hotspot_Touch_Screen_Display_Pro);

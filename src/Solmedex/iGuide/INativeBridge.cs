@@ -16,6 +16,8 @@ namespace Solmedex.iGuide
 
 	public delegate void ReinitializationNotification();
 
+	public delegate void BackButtonPressed();
+
 
 	/// <summary>
 	/// Direction of text in I18N Map.
@@ -36,6 +38,26 @@ namespace Solmedex.iGuide
 		VintageTanEbony,
 		NimbusExpresso,
 		GlacierEbony
+	}
+
+	/// <summary>
+	/// The car model.
+	/// </summary>
+	public enum CarModel
+	{
+		S,
+		Se,
+		Hse,
+		HseLuxury
+	}
+
+	/// <summary>
+	/// The side of the car the steering wheel is on.
+	/// </summary>
+	public enum CarHandedness
+	{
+		LeftHandDrive,
+		RightHandDrive
 	}
 
 	/// <summary>

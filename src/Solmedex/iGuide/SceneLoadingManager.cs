@@ -12,9 +12,9 @@ namespace Solmedex.iGuide
 
 		public string DecideWhichSceneToLoad()
 		{
-			if (NativeBridge.Instance.GetCarHandedness () == CarHandedness.Left)
+			if (NativeBridge.Instance.GetCarHandedness () == CarHandedness.LeftHandDrive)
 			{
-				if (NativeBridge.Instance.GetInfotainment () == Infotainment.nligi)
+				if (NativeBridge.Instance.GetInfotainment () == Infotainment.InControlTouchAkaNLI)
 				{
 					Debug.Log ("Left Hand Drive + NLI(Basic) Display settings chosen");
 					return "LeftHandDriveWithBasicTouchDisplay";
@@ -29,7 +29,7 @@ namespace Solmedex.iGuide
 
 			else
 			{
-				if (NativeBridge.Instance.GetInfotainment () == Infotainment.nligi)
+				if (NativeBridge.Instance.GetInfotainment () == Infotainment.InControlTouchAkaNLI)
 				{
 					Debug.Log ("Right Hand Drive + NLI(Basic) Display settings chosen");
 					return "RightHandDriveWithBasicTouchDisplay";

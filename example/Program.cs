@@ -1,0 +1,90 @@
+// The host: it stands for the native phone app and the Unity player that embeds the scene. It
+// registers the app's Java side, builds the scenes in code, runs frames, and turns each line of
+// standard input into what Vuforia, the user or the native app would do, then runs 2 s of frames.
+//   dotnet run --project example -- [native.json] < commands
+using System;
+using System.IO;
+using System.Linq;
+using NativeApp;
+using Solmedex.iGuide;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public static class Program
+{
+    const float FrameTime = 1f / 30f;
+
+    public static void Main(string[] args)
+    {
+        string settings = args.Length > 0 ? args[0] : Path.Combine(AppContext.BaseDirectory, "native.json");
+        JavaNativeBridge.FromJson(File.ReadAllText(settings)).Register();
+        Screen.SetResolution(1080, 1920, true);
+        Player.SceneBuilder = Scenes.Build;
+        SceneManager.LoadScene(Scenes.MainAR);
+        RunFrames(2f);
+
+        string line;
+        while ((line = Console.ReadLine()) != null)
+        {
+            line = line.Trim();
+            if (line.Length == 0) continue;
+            Console.WriteLine("> " + line);
+            RunFrames(Command(line));
+        }
+    }
+
+    /// Does what the line asks; returns the seconds of frames to run after it.
+    static float Command(string line)
+    {
+        string[] words = line.Split(' ', 2);
+        string argument = words.Length > 1 ? words[1] : "";
+        switch (words[0])
+        {
+            case "found":
+            case "lost":
+                foreach (Renderer decoy in new[] { GameObject.Find("TargetDecoy"), GameObject.Find("ClimateDecoy") }.Select(go => go.GetComponent<Renderer>()))
+                    decoy.enabled = words[0] == "found";
+                break;
+            case "tap":
+                GameObject.Find(HotspotName(argument)).GetComponent<HotspotClickService>().OnHotspotClicked();
+                break;
+            case "label":
+                GameObject.Find(HotspotName(argument) + " Label").GetComponent<HotspotLabelClickService>().OnClick();
+                break;
+            case "torch":
+                GameObject.Find("TorchButton").GetComponent<TorchLightService>().OnTorchLightButtonSelected();
+                break;
+            case "focus":
+                GameObject.Find("FocusButton").GetComponent<CameraAutoFocus>().OnButtonPressed();
+                break;
+            case "search":
+                GameObject.Find("ImageSearchButton").GetComponent<ImageSearchButtonViewManager>().OnClick();
+                break;
+            case "offscreen":
+                GameObject.Find("OffScreenButton").GetComponent<OffScreenClickHandler>().OnOffScreenButtonSelected();
+                Input.SetTouches(new Touch { position = new Vector2(300, 900), phase = TouchPhase.Began });
+                Player.RunFrame(FrameTime);
+                Input.SetTouches(new Touch { position = new Vector2(300, 900), phase = TouchPhase.Ended });
+                Player.RunFrame(FrameTime);
+                Input.SetTouches();
+                break;
+            case "wait":
+                return float.Parse(argument, System.Globalization.CultureInfo.InvariantCulture);
+            default:
+                GameObject.Find("NativeBridge").SendMessage("ReceiveMessage", line);
+                break;
+        }
+        return 2f;
+    }
+
+    static string HotspotName(string name)
+    {
+        return name.StartsWith("Hotspot_") ? name : "Hotspot_" + name;
+    }
+
+    static void RunFrames(float seconds)
+    {
+        for (int i = 0; i < Math.Round(seconds / FrameTime); i++)
+            Player.RunFrame(FrameTime);
+    }
+}
