@@ -19,6 +19,7 @@ public abstract class SceneTest : IDisposable
     protected SceneTest()
     {
         Native.Register();
+        IGuideI18N.Instance.GetTextDirection();
         Screen.SetResolution(1080, 1920, true);
         SystemInfo.supportsGyroscope = false;
         Application.isPlaying = true;

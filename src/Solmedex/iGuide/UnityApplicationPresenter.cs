@@ -315,6 +315,7 @@ namespace Solmedex.iGuide {
             HotspotLabelPresenter.Instance.OnBeforeSceneChanged();
             OutlinesAnimationPresenter.Instance.OnBeforeSceneChanged();
             ScreenshotImagesSubController.Instance.OnBeforeSceneChanged();
+            StalkAnimationSubconttroller.Instance.OnBeforeSceneChanged();
             NativeBridge.Instance.ClearResizedNotificationHandlers();
             ARTargetActivatorSubController.Instance.ClearARTargetActivatorList();
 
