@@ -158,6 +158,7 @@ public class AppJobTests : SceneTest
     public void FindingTheTargetOpensTheSceneAndLosingItClosesIt()
     {
         Load(seconds: 2f);
+        SplineAnimationTimer.Instance.SetWasTrackingToFalse();
         Track(true);
         Run(0.1f);
         Assert.True(Find<Button>(Gear).interactable);
