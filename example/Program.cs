@@ -9,6 +9,7 @@ using NativeApp;
 using Solmedex.iGuide;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using Vuforia;
 
 public static class Program
 {
@@ -20,6 +21,8 @@ public static class Program
         JavaNativeBridge.FromJson(File.ReadAllText(settings)).Register();
         Screen.SetResolution(1080, 1920, true);
         Player.SceneBuilder = Scenes.Build;
+        CameraDevice.Instance.Init(CameraDevice.CameraDirection.CAMERA_DEFAULT);
+        CameraDevice.Instance.Start();
         SceneManager.LoadScene(Scenes.MainAR);
         RunFrames(2f);
 
@@ -30,7 +33,18 @@ public static class Program
             if (line.Length == 0) continue;
             Console.WriteLine("> " + line);
             RunFrames(Command(line));
+            PrintState();
         }
+    }
+
+    /// One line of what a user would see: the scene, open labels and overlays, and the camera.
+    static void PrintState()
+    {
+        CameraDevice camera = CameraDevice.Instance;
+        Console.WriteLine("state: scene=" + SceneManager.GetActiveScene().name
+            + " labels=[" + string.Join(",", Scenes.Hotspots.Where(h => HotspotLabelPresenter.Instance.IsHotspotOpen(h))) + "]"
+            + " screenshot=" + (ScreenshotImagesSubController.Instance.AreAnyScreenshotsOpen() ? "open" : "closed")
+            + " camera=" + (camera.IsStarted ? "started" : "stopped") + " torch=" + (camera.IsTorchOn ? "on" : "off") + " focus=" + camera.CurrentFocusMode);
     }
 
     /// Does what the line asks; returns the seconds of frames to run after it.

@@ -23,6 +23,8 @@ public abstract class SceneTest : IDisposable
         Screen.SetResolution(1080, 1920, true);
         SystemInfo.supportsGyroscope = false;
         Application.isPlaying = true;
+        Input.SetTouches();
+        Input.mousePosition = Vector3.zero;
         Player.SceneBuilder = Scenes.Build;
         SplinesAnimatorSubController.Instance.OnBeforeSceneChanged();
         HotspotButtonPresenter.Instance.OnBeforeSceneChanged();
