@@ -43,7 +43,6 @@ namespace SimpleJSON
         public virtual string Value
         {
             get { return string.Empty; }
-            set { }
         }
     }
 
@@ -78,7 +77,7 @@ namespace SimpleJSON
 
     public class JSONData : JSONNode
     {
-        private string m_Data;
+        private readonly string m_Data;
 
         public JSONData(string aData)
         {
@@ -88,7 +87,6 @@ namespace SimpleJSON
         public override string Value
         {
             get { return m_Data; }
-            set { m_Data = value; }
         }
     }
 }

@@ -10,9 +10,7 @@ namespace Vuforia
     {
         public enum CameraDirection
         {
-            CAMERA_DEFAULT,
-            CAMERA_BACK,
-            CAMERA_FRONT
+            CAMERA_DEFAULT
         }
 
         public enum FocusMode

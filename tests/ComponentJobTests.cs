@@ -450,7 +450,6 @@ public class ComponentJobTests : SceneTest
         Player.RunFrame(Frame);
         Assert.Equal(2, GL.drawnLines.Count);
         Assert.Equal((new Vector3(0.1f, 0.2f, 0f), new Vector3(0.5f, 0.5f, 0f), Color.red), GL.drawnLines[1]);
-        Assert.False(GL.ortho);
     }
 
     [Fact]

@@ -16,21 +16,9 @@ namespace UnityEngine
         }
 
         public static Vector2 zero { get { return new Vector2(0f, 0f); } }
-        public static Vector2 one { get { return new Vector2(1f, 1f); } }
-        public static Vector2 up { get { return new Vector2(0f, 1f); } }
-        public static Vector2 right { get { return new Vector2(1f, 0f); } }
 
         public float sqrMagnitude { get { return x * x + y * y; } }
         public float magnitude { get { return (float)Math.Sqrt(sqrMagnitude); } }
-
-        public Vector2 normalized
-        {
-            get
-            {
-                float m = magnitude;
-                return m < 1e-5f ? zero : new Vector2(x / m, y / m);
-            }
-        }
 
         public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
         public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
@@ -78,9 +66,7 @@ namespace UnityEngine
         public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
         public static Vector3 one { get { return new Vector3(1f, 1f, 1f); } }
         public static Vector3 up { get { return new Vector3(0f, 1f, 0f); } }
-        public static Vector3 down { get { return new Vector3(0f, -1f, 0f); } }
         public static Vector3 right { get { return new Vector3(1f, 0f, 0f); } }
-        public static Vector3 left { get { return new Vector3(-1f, 0f, 0f); } }
         public static Vector3 forward { get { return new Vector3(0f, 0f, 1f); } }
         public static Vector3 back { get { return new Vector3(0f, 0f, -1f); } }
 
@@ -280,8 +266,6 @@ namespace UnityEngine
 
         public static Color red { get { return new Color(1f, 0f, 0f, 1f); } }
         public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
-        public static Color black { get { return new Color(0f, 0f, 0f, 1f); } }
-        public static Color clear { get { return new Color(0f, 0f, 0f, 0f); } }
 
         public static bool operator ==(Color x, Color y) { return x.r == y.r && x.g == y.g && x.b == y.b && x.a == y.a; }
         public static bool operator !=(Color x, Color y) { return !(x == y); }
@@ -300,8 +284,6 @@ namespace UnityEngine
     {
         public const float PI = (float)Math.PI;
         public const float Deg2Rad = PI / 180f;
-        public const float Rad2Deg = 180f / PI;
-        public static readonly float Epsilon = float.Epsilon;
 
         public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
 
@@ -332,18 +314,8 @@ namespace UnityEngine
 
         public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
         public static float Cos(float f) { return (float)Math.Cos(f); }
-        public static float Sin(float f) { return (float)Math.Sin(f); }
         public static float Tan(float f) { return (float)Math.Tan(f); }
-        public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
-        public static float Abs(float f) { return Math.Abs(f); }
-        public static int Abs(int i) { return Math.Abs(i); }
-        public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
-        public static float Asin(float f) { return (float)Math.Asin(f); }
 
-        public static bool Approximately(float a, float b)
-        {
-            return Math.Abs(b - a) < Math.Max(1e-6f * Math.Max(Math.Abs(a), Math.Abs(b)), Epsilon * 8f);
-        }
     }
 
     public struct Rect
@@ -361,32 +333,13 @@ namespace UnityEngine
             m_height = height;
         }
 
-        public float x { get { return m_x; } set { m_x = value; } }
-        public float y { get { return m_y; } set { m_y = value; } }
-        public float width { get { return m_width; } set { m_width = value; } }
-        public float height { get { return m_height; } set { m_height = value; } }
-
-        public float xMin { get { return m_x; } set { float xMax0 = xMax; m_x = value; m_width = xMax0 - m_x; } }
-        public float yMin { get { return m_y; } set { float yMax0 = yMax; m_y = value; m_height = yMax0 - m_y; } }
-        public float xMax { get { return m_x + m_width; } set { m_width = value - m_x; } }
-        public float yMax { get { return m_y + m_height; } set { m_height = value - m_y; } }
-
-        public Vector2 position { get { return new Vector2(m_x, m_y); } set { m_x = value.x; m_y = value.y; } }
-        public Vector2 size { get { return new Vector2(m_width, m_height); } set { m_width = value.x; m_height = value.y; } }
-
-        public Vector2 center
-        {
-            get { return new Vector2(m_x + m_width / 2f, m_y + m_height / 2f); }
-            set { m_x = value.x - m_width / 2f; m_y = value.y - m_height / 2f; }
-        }
-
-        public Vector2 min { get { return new Vector2(xMin, yMin); } set { xMin = value.x; yMin = value.y; } }
-        public Vector2 max { get { return new Vector2(xMax, yMax); } set { xMax = value.x; yMax = value.y; } }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "(x:{0:F2}, y:{1:F2}, width:{2:F2}, height:{3:F2})", m_x, m_y, m_width, m_height);
-        }
+        public float x { get { return m_x; } }
+        public float y { get { return m_y; } }
+        public float width { get { return m_width; } }
+        public float height { get { return m_height; } }
+        public Vector2 size { get { return new Vector2(m_width, m_height); } }
+        public Vector2 min { get { return new Vector2(m_x, m_y); } }
+        public Vector2 max { get { return new Vector2(m_x + m_width, m_y + m_height); } }
     }
 
     public struct Bounds
@@ -400,30 +353,20 @@ namespace UnityEngine
             m_Extents = size * 0.5f;
         }
 
-        public Vector3 center { get { return m_Center; } set { m_Center = value; } }
-        public Vector3 size { get { return m_Extents * 2f; } set { m_Extents = value * 0.5f; } }
-        public Vector3 extents { get { return m_Extents; } set { m_Extents = value; } }
-        public Vector3 min { get { return m_Center - m_Extents; } set { SetMinMax(value, max); } }
-        public Vector3 max { get { return m_Center + m_Extents; } set { SetMinMax(min, value); } }
-
-        public void SetMinMax(Vector3 min, Vector3 max)
-        {
-            m_Extents = (max - min) * 0.5f;
-            m_Center = min + m_Extents;
-        }
+        public Vector3 center { get { return m_Center; } }
+        public Vector3 size { get { return m_Extents * 2f; } }
+        public Vector3 extents { get { return m_Extents; } }
+        public Vector3 min { get { return m_Center - m_Extents; } }
+        public Vector3 max { get { return m_Center + m_Extents; } }
 
         public void Encapsulate(Vector3 point)
         {
             Vector3 lo = min;
             Vector3 hi = max;
-            SetMinMax(
-                new Vector3(Math.Min(lo.x, point.x), Math.Min(lo.y, point.y), Math.Min(lo.z, point.z)),
-                new Vector3(Math.Max(hi.x, point.x), Math.Max(hi.y, point.y), Math.Max(hi.z, point.z)));
-        }
-
-        public override string ToString()
-        {
-            return "Center: " + m_Center + ", Extents: " + m_Extents;
+            lo = new Vector3(Math.Min(lo.x, point.x), Math.Min(lo.y, point.y), Math.Min(lo.z, point.z));
+            hi = new Vector3(Math.Max(hi.x, point.x), Math.Max(hi.y, point.y), Math.Max(hi.z, point.z));
+            m_Extents = (hi - lo) * 0.5f;
+            m_Center = lo + m_Extents;
         }
     }
 
@@ -438,24 +381,13 @@ namespace UnityEngine
             m_Distance = -Vector3.Dot(m_Normal, inPoint);
         }
 
-        public Plane(Vector3 inNormal, float d)
-        {
-            m_Normal = inNormal.normalized;
-            m_Distance = d;
-        }
-
-        public Vector3 normal { get { return m_Normal; } set { m_Normal = value; } }
-        public float distance { get { return m_Distance; } set { m_Distance = value; } }
+        public Vector3 normal { get { return m_Normal; } }
 
         public float GetDistanceToPoint(Vector3 point) { return Vector3.Dot(m_Normal, point) + m_Distance; }
     }
 
     public struct Keyframe
     {
-        public Keyframe(float time, float value) : this(time, value, 0f, 0f)
-        {
-        }
-
         public Keyframe(float time, float value, float inTangent, float outTangent)
         {
             this.time = time;
@@ -502,8 +434,6 @@ namespace UnityEngine
             }
         }
 
-        public int length { get { return m_Keys.Length; } }
-
         public float Evaluate(float time)
         {
             int n = m_Keys.Length;
@@ -545,7 +475,7 @@ namespace UnityEngine
         {
             if (timeStart == timeEnd)
             {
-                return new AnimationCurve(new Keyframe(timeStart, valueStart));
+                return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, 0f));
             }
             float slope = (valueEnd - valueStart) / (timeEnd - timeStart);
             return new AnimationCurve(
@@ -557,7 +487,7 @@ namespace UnityEngine
         {
             if (timeStart == timeEnd)
             {
-                return new AnimationCurve(new Keyframe(timeStart, valueStart));
+                return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, 0f));
             }
             return new AnimationCurve(
                 new Keyframe(timeStart, valueStart, 0f, 0f),

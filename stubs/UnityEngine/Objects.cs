@@ -87,10 +87,6 @@ namespace UnityEngine
 
         public Transform transform { get; private set; }
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name, params Type[] components)
         {
             this.name = name;
@@ -103,8 +99,6 @@ namespace UnityEngine
         }
 
         public GameObject gameObject { get { return this; } }
-
-        public bool activeSelf { get { return active; } }
 
         public bool activeInHierarchy
         {

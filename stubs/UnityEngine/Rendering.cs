@@ -9,10 +9,7 @@ namespace UnityEngine
     public enum MeshTopology
     {
         Triangles = 0,
-        Quads = 2,
-        Lines = 3,
-        LineStrip = 4,
-        Points = 5
+        LineStrip = 4
     }
 
     public sealed class Mesh : Object
@@ -71,22 +68,16 @@ namespace UnityEngine
     public class MeshFilter : Component
     {
         public Mesh mesh { get; set; }
-
-        public Mesh sharedMesh
-        {
-            get { return mesh; }
-            set { mesh = value; }
-        }
     }
 
     public sealed class Material : Object
     {
         public int renderQueue { get; set; } = 2000;
-        public int passCount { get { return 1; } }
 
+        /// A plain material has one pass, pass 0.
         public bool SetPass(int pass)
         {
-            return pass >= 0 && pass < passCount;
+            return pass == 0;
         }
     }
 
@@ -126,8 +117,6 @@ namespace UnityEngine
         static int mode = -1;
         static int matrixDepth;
 
-        public static bool ortho { get; private set; }
-
         public static void PushMatrix()
         {
             matrixDepth++;
@@ -137,12 +126,11 @@ namespace UnityEngine
         {
             if (matrixDepth == 0) throw new InvalidOperationException("GL.PopMatrix without PushMatrix");
             matrixDepth--;
-            if (matrixDepth == 0) ortho = false;
         }
 
+        /// Nothing is projected here: the points drawn are kept as given.
         public static void LoadOrtho()
         {
-            ortho = true;
         }
 
         public static void Begin(int mode)

@@ -18,9 +18,7 @@ namespace UnityEngine
     {
         Began,
         Moved,
-        Stationary,
-        Ended,
-        Canceled
+        Ended
     }
 
     public struct Touch
@@ -34,8 +32,7 @@ namespace UnityEngine
     public enum KeyCode
     {
         None,
-        Space,
-        Escape
+        Space
     }
 
     public static class Input

@@ -70,16 +70,6 @@ namespace UnityEngine
             get { return parent == null ? this : parent.root; }
         }
 
-        public int childCount
-        {
-            get { return children.Count; }
-        }
-
-        public Transform GetChild(int index)
-        {
-            return children[index];
-        }
-
         public IEnumerator GetEnumerator()
         {
             return children.ToList().GetEnumerator();

@@ -30,7 +30,6 @@ namespace UnityEngine
     {
         public Vector3 position;
         public Color color;
-        public Vector2 uv0;
     }
 
     public sealed class CanvasGroup : Behaviour
@@ -128,20 +127,12 @@ namespace UnityEngine.UI
 
     public class Selectable : UIBehaviour
     {
-        Graphic target;
-
         public bool interactable { get; set; } = true;
 
-        public Graphic targetGraphic
-        {
-            get { return target ? target : GetComponent<Graphic>(); }
-            set { target = value; }
-        }
-
+        /// The button's target graphic: the Image beside it.
         public Image image
         {
-            get { return targetGraphic as Image; }
-            set { targetGraphic = value; }
+            get { return GetComponent<Image>(); }
         }
     }
 
@@ -163,11 +154,6 @@ namespace UnityEngine.UI
     {
         readonly List<UIVertex> vertices = new List<UIVertex>();
         readonly List<int> indices = new List<int>();
-
-        public int currentVertCount
-        {
-            get { return vertices.Count; }
-        }
 
         public void Clear()
         {
