@@ -8,15 +8,6 @@ using Xunit;
 /// Jobs 1–17: the scene as the example builds it, started and driven as the host does.
 public class AppJobTests : SceneTest
 {
-    const string Gear = "Hotspot_Gear_Selector";
-    const string Cruise = "Hotspot_Cruise_Control";
-    const string Centre = "Hotspot_Cluster_Centre_Console";
-
-    static HotspotLabelAnimationService Label(string hotspot)
-    {
-        return Find<HotspotLabelAnimationService>(hotspot + " Labeller");
-    }
-
     static float Width(string name)
     {
         return Find<RectTransform>(name).sizeDelta.x;

@@ -12,15 +12,6 @@ using Xunit;
 /// The rules and branches that jobs 1–17 rest on.
 public class AppRuleTests : SceneTest
 {
-    const string Gear = "Hotspot_Gear_Selector";
-    const string Cruise = "Hotspot_Cruise_Control";
-    const string Centre = "Hotspot_Cluster_Centre_Console";
-
-    static HotspotLabelAnimationService Label(string hotspot)
-    {
-        return Find<HotspotLabelAnimationService>(hotspot + " Labeller");
-    }
-
     [Fact]
     public void WithoutANativeSideTheBridgeFallsToItsDefaults()
     {

@@ -1,5 +1,6 @@
 // What every test shares: the native side answering from example/native.json, the example's scene
-// builder, a fresh player and the registries cleared as before a scene change, and the output read.
+// builder, the registries cleared as the program does before a scene change, a fresh player (which
+// drops that scene load), and the output read.
 using System;
 using System.IO;
 using NativeApp;
@@ -26,18 +27,20 @@ public abstract class SceneTest : IDisposable
         Input.SetTouches();
         Input.mousePosition = Vector3.zero;
         Player.SceneBuilder = Scenes.Build;
-        SplinesAnimatorSubController.Instance.OnBeforeSceneChanged();
-        HotspotButtonPresenter.Instance.OnBeforeSceneChanged();
-        HotspotLabelPresenter.Instance.OnBeforeSceneChanged();
-        OutlinesAnimationPresenter.Instance.OnBeforeSceneChanged();
-        ScreenshotImagesSubController.Instance.OnBeforeSceneChanged();
-        StalkAnimationSubconttroller.Instance.OnBeforeSceneChanged();
-        NativeBridge.Instance.ClearResizedNotificationHandlers();
-        ARTargetActivatorSubController.Instance.ClearARTargetActivatorList();
+        UnityApplicationPresenter.Instance.GoBackToMainScene(true);
         UnityApplicationPresenter.Instance.LayerCountManager = 0;
         Player.Reset();
         Native.Calls.Clear();
         Console.SetOut(output);
+    }
+
+    protected const string Gear = "Hotspot_Gear_Selector";
+    protected const string Cruise = "Hotspot_Cruise_Control";
+    protected const string Centre = "Hotspot_Cluster_Centre_Console";
+
+    protected static HotspotLabelAnimationService Label(string hotspot)
+    {
+        return Find<HotspotLabelAnimationService>(hotspot + " Labeller");
     }
 
     public void Dispose()
