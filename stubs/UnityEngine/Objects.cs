@@ -98,8 +98,6 @@ namespace UnityEngine
                 if (!typeof(Transform).IsAssignableFrom(type)) AddComponent(type);
         }
 
-        public GameObject gameObject { get { return this; } }
-
         public bool activeInHierarchy
         {
             get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
