@@ -3,12 +3,14 @@
 // standard input into what Vuforia, the user or the native app would do, then runs 2 s of frames.
 //   dotnet run --project example -- [native.json] < commands
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using NativeApp;
 using Solmedex.iGuide;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Vuforia;
 
 public static class Program
@@ -60,21 +62,23 @@ public static class Program
                     decoy.enabled = words[0] == "found";
                 break;
             case "tap":
-                GameObject.Find(HotspotName(argument)).GetComponent<HotspotClickService>().OnHotspotClicked();
+                Press(HotspotName(argument))?.GetComponent<HotspotClickService>().OnHotspotClicked();
                 break;
             case "label":
-                GameObject.Find(HotspotName(argument) + " Label").GetComponent<HotspotLabelClickService>().OnClick();
+                Press(HotspotName(argument) + " Label")?.GetComponent<HotspotLabelClickService>().OnClick();
                 break;
             case "torch":
-                GameObject.Find("TorchButton").GetComponent<TorchLightService>().OnTorchLightButtonSelected();
+                Press("TorchButton")?.GetComponent<TorchLightService>().OnTorchLightButtonSelected();
                 break;
             case "focus":
-                GameObject.Find("FocusButton").GetComponent<CameraAutoFocus>().OnButtonPressed();
+                Press("FocusButton")?.GetComponent<CameraAutoFocus>().OnButtonPressed();
                 break;
             case "search":
-                GameObject.Find("ImageSearchButton").GetComponent<ImageSearchButtonViewManager>().OnClick();
+                Press("ImageSearchButton")?.GetComponent<ImageSearchButtonViewManager>().OnClick();
                 break;
             case "offscreen":
+                if (Press("OffScreenButton") == null)
+                    break;
                 GameObject.Find("OffScreenButton").GetComponent<OffScreenClickHandler>().OnOffScreenButtonSelected();
                 Input.SetTouches(new Touch { position = new Vector2(300, 900), phase = TouchPhase.Began });
                 Player.RunFrame(FrameTime);
@@ -82,13 +86,32 @@ public static class Program
                 Player.RunFrame(FrameTime);
                 Input.SetTouches();
                 break;
+            case "turn":
+                float[] angles = argument.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(a => float.Parse(a, CultureInfo.InvariantCulture)).ToArray();
+                GameObject.Find("ARCamera").transform.eulerAngles = new Vector3(angles[0], angles[1], angles[2]);
+                break;
+            case "point":
+                GameObject.Find("ARCamera").SendMessage("OnTriggerEnter", GameObject.Find(HotspotName(argument)).GetComponent<Collider>());
+                break;
             case "wait":
-                return float.Parse(argument, System.Globalization.CultureInfo.InvariantCulture);
+                return float.Parse(argument, CultureInfo.InvariantCulture);
             default:
                 GameObject.Find("NativeBridge").SendMessage("ReceiveMessage", line);
                 break;
         }
         return 2f;
+    }
+
+    /// Unity's event system hands a tap only to an active, interactable button: returns its object,
+    /// or null after saying that the button ignored the tap.
+    static GameObject Press(string name)
+    {
+        GameObject target = GameObject.Find(name);
+        Button button = target == null ? null : target.GetComponent<Button>();
+        if (button != null && button.IsActive() && button.interactable)
+            return target;
+        Console.WriteLine("ignored: " + name + "'s button is not active and interactable");
+        return null;
     }
 
     static string HotspotName(string name)
