@@ -77,9 +77,10 @@ public static class Program
                 Press("ImageSearchButton")?.GetComponent<ImageSearchButtonViewManager>().OnClick();
                 break;
             case "offscreen":
-                if (Press("OffScreenButton") == null)
+                GameObject offScreenButton = Press("OffScreenButton");
+                if (offScreenButton == null)
                     break;
-                GameObject.Find("OffScreenButton").GetComponent<OffScreenClickHandler>().OnOffScreenButtonSelected();
+                offScreenButton.GetComponent<OffScreenClickHandler>().OnOffScreenButtonSelected();
                 Input.SetTouches(new Touch { position = new Vector2(300, 900), phase = TouchPhase.Began });
                 Player.RunFrame(FrameTime);
                 Input.SetTouches(new Touch { position = new Vector2(300, 900), phase = TouchPhase.Ended });
