@@ -1,6 +1,6 @@
 /*
  * Each frame it checks whether the hotspots container's transform has changed; if so, it appends
- * every child of each of its children to the clusters list.
+ * every child of each of its children that the clusters list does not hold yet.
  */
 using System.Collections.Generic;
 using UnityEngine;
@@ -20,7 +20,8 @@ public class ButtonController : MonoBehaviour
             {
                 foreach (Transform CID in MID.transform)
                 {
-                    clusters.Add(CID);
+                    if (!clusters.Contains(CID))
+                        clusters.Add(CID);
                     // The flag is cleared only after at least one grandchild has been added.
                     hotspotsContainer.hasChanged = false;
                 }

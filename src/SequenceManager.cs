@@ -87,6 +87,13 @@ public class SequenceManager : MonoBehaviour {
     AnimationCoroutine = null;
   }
 
+  // Disabling or deactivating the object ends the animation, so the next start may begin a new one.
+  void OnDisable() {
+    if (AnimationCoroutine != null)
+      StopCoroutine(AnimationCoroutine);
+    AnimationCoroutine = null;
+  }
+
   // Sets the editor view to play the spline animation when the current time is changed
   void Update() {
     if (!Application.isPlaying) {

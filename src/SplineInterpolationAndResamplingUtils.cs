@@ -36,19 +36,19 @@ public class SplineInterpolationAndResamplingUtils {
 
         float t = Mathf.Lerp(t1, t2, mu);
 
-        Vector2 A1 = (t1 - t) / (t1 - t0) * p0 + (t - t0) / (t1 - t0) * p1;
-        Vector2 A2 = (t2 - t) / (t2 - t1) * p1 + (t - t1) / (t2 - t1) * p2;
-        Vector2 A3 = (t3 - t) / (t3 - t2) * p2 + (t - t2) / (t3 - t2) * p3;
+        Vector3 A1 = (t1 - t) / (t1 - t0) * p0 + (t - t0) / (t1 - t0) * p1;
+        Vector3 A2 = (t2 - t) / (t2 - t1) * p1 + (t - t1) / (t2 - t1) * p2;
+        Vector3 A3 = (t3 - t) / (t3 - t2) * p2 + (t - t2) / (t3 - t2) * p3;
 
-        Vector2 B1 = (t2 - t) / (t2 - t0) * A1 + (t - t0) / (t2 - t0) * A2;
-        Vector2 B2 = (t3 - t) / (t3 - t1) * A2 + (t - t1) / (t3 - t1) * A3;
+        Vector3 B1 = (t2 - t) / (t2 - t0) * A1 + (t - t0) / (t2 - t0) * A2;
+        Vector3 B2 = (t3 - t) / (t3 - t1) * A2 + (t - t1) / (t3 - t1) * A3;
 
-        Vector2 P = (t2 - t) / (t2 - t1) * B1 + (t - t1) / (t2 - t1) * B2;
+        Vector3 P = (t2 - t) / (t2 - t1) * B1 + (t - t1) / (t2 - t1) * B2;
         return P;
     }
 
-    static float GetT(float t, Vector2 p0, Vector2 p1, float alpha) {
-        var a = Mathf.Pow((p1.x - p0.x), 2.0f) + Mathf.Pow((p1.y - p0.y), 2.0f);
+    static float GetT(float t, Vector3 p0, Vector3 p1, float alpha) {
+        var a = Mathf.Pow((p1.x - p0.x), 2.0f) + Mathf.Pow((p1.y - p0.y), 2.0f) + Mathf.Pow((p1.z - p0.z), 2.0f);
         var b = Mathf.Pow(a, 0.5f);
         var c = Mathf.Pow(b, alpha);
 

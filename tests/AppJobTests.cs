@@ -92,7 +92,7 @@ public class AppJobTests : SceneTest
     {
         Load();
         Find<HotspotLabelClickService>(Centre + " Label").OnClick();
-        Run(1.5f);
+        Run(0.3f);
         Native.Calls.Clear();
         Message("GoBack");
         Assert.Equal(new[] { "setViewLayerCount(1)", "setUnityAnalyticsScreenName(AR_Mode)" }, Native.Calls);
@@ -217,10 +217,10 @@ public class AppJobTests : SceneTest
         Load();
         Tap(Gear);
         Run(1.5f);
-        Find<OffScreenClickHandler>("OffScreenButton").OnOffScreenButtonSelected();
+        Find<OffScreenClickHandler>("OffScreenButton").Set("offScreenButtonSensitivity", 5f).OnOffScreenButtonSelected();
         Input.SetTouches(new Touch { position = new Vector2(300, 900), phase = TouchPhase.Began });
         Player.RunFrame(1f / 30f);
-        Input.SetTouches(new Touch { position = new Vector2(300, 900), phase = TouchPhase.Ended });
+        Input.SetTouches(new Touch { position = new Vector2(303, 900), phase = TouchPhase.Ended });
         Player.RunFrame(1f / 30f);
         Input.SetTouches();
         Assert.False(Label(Gear).IsOpen);
@@ -259,7 +259,13 @@ public class AppJobTests : SceneTest
     public void TheImageSearchButtonLoadsTheSceneForTheCar()
     {
         Load();
-        Find<ImageSearchButtonViewManager>("ImageSearchButton").OnClick();
+        ImageSearchButtonViewManager search = Find<ImageSearchButtonViewManager>("ImageSearchButton");
+        search.ShowImageSearchButton();
+        Run(3.1f);
+        search.HideImageSearchButton();
+        Run(1f);
+        Assert.Equal(-1010f, search.transform.localPosition.y, 1);
+        search.OnClick();
         Native.Calls.Clear();
         Run(0.1f);
         Assert.Equal("LeftHandDriveWithProTouchDisplay", SceneManager.GetActiveScene().name);
@@ -302,6 +308,11 @@ public class AppJobTests : SceneTest
         Assert.Equal(Find<Text>("InstructionsText").preferredHeight, text.sizeDelta.y);
         Run(15f);
         Assert.False(viewer.IsInstructionsOut);
+        Assert.Equal(960f + height / 2f, viewer.transform.localPosition.y, 1);
+        viewer.ShowOutlineInstructions();
+        Run(0.1f);
+        viewer.HideOutlineInstructions();
+        Run(2f);
         Assert.Equal(960f + height / 2f, viewer.transform.localPosition.y, 1);
     }
 

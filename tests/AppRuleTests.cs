@@ -146,6 +146,21 @@ public class AppRuleTests : SceneTest
         Assert.False(Find<ScreenshotAnimationService>(Centre + " Screenshot").IsOpen);
         Find<HotspotClickService>(Centre).OnHotspotClicked();
         Assert.True(Find<ScreenshotAnimationService>(Centre + " Screenshot").IsOpen);
+        Message("GoBack");
+        Find<HotspotClickService>(Centre).Set("isHotspot", true).OnHotspotClicked();
+        Find<HotspotClickService>(Centre).OnHotspotClicked();
+        Assert.True(Find<ScreenshotAnimationService>(Centre + " Screenshot").IsOpen);
+    }
+
+    [Fact]
+    public void AFlippedScreenSpaceLabelStaysOnItsOtherSide()
+    {
+        Load();
+        Label(Gear).Set("flipLabelHorizontal", true).Set("WorldSpaceHotspotFollowerInScreenspace", true);
+        Find<HotspotClickService>(Gear).OnHotspotClicked();
+        Run(1.5f);
+        RectTransform box = Find<RectTransform>(Gear + " Label");
+        Assert.Equal(-box.sizeDelta.x / 2f, box.localPosition.x);
     }
 
     [Fact]

@@ -79,6 +79,11 @@ public class ComponentJobTests : SceneTest
         SplinesAnimatorSubController.Instance.DrawSplines(Hotspot.Hotspot_Gear_Selector);
         Run(0.5f);
         Assert.Equal(0.5f, first.progress, 3);
+        first.transform.parent.gameObject.SetActive(false);
+        first.transform.parent.gameObject.SetActive(true);
+        SplinesAnimatorSubController.Instance.DrawSplines(Hotspot.Hotspot_Gear_Selector);
+        Run(0.3f);
+        Assert.Equal(0.3f, first.progress, 3);
     }
 
     [Theory]
@@ -127,6 +132,13 @@ public class ComponentJobTests : SceneTest
         Assert.Equal(new Vector3(1f, 1f, 0f), points.Last());
         for (int i = 1; i < points.Count; i++)
             Assert.InRange(Vector3.Distance(points[i - 1], points[i]), i < points.Count - 1 ? 0.099f : 0f, 0.111f);
+    }
+
+    [Fact]
+    public void CatmullRomKeepsTheCurvesDepth()
+    {
+        Vector3 point = SplineInterpolationAndResamplingUtils.CatmulRom(Vector3.zero, new Vector3(0f, 0f, 1f), new Vector3(0f, 0f, 2f), new Vector3(0f, 0f, 3f), 0.5f, 0.5f);
+        Near(new Vector3(0f, 0f, 1.5f), point);
     }
 
     [Theory]
@@ -284,6 +296,9 @@ public class ComponentJobTests : SceneTest
         zoom.Reset();
         Assert.Equal(0f, PinchZoomManager.ZoomScale);
         Assert.Equal(1f, view.transform.localScale.x);
+        Transform unset = new GameObject("Unset").AddComponent<TouchSwivel>().transform;
+        Player.RunFrame(Frame);
+        Assert.Equal(30f, unset.localEulerAngles.y, 3);
     }
 
     [Theory]
@@ -339,6 +354,14 @@ public class ComponentJobTests : SceneTest
         target.localPosition = new Vector3(1f, 0f, 0f);
         Player.RunFrame(Frame);
         Near(new Vector3(0f, 0f, -1f), model.localPosition);
+        Transform moved = new GameObject("Moved").transform;
+        moved.localPosition = new Vector3(5f, 0f, 0f);
+        moved.localRotation = Quaternion.Euler(0f, 45f, 0f);
+        target.SetParent(moved);
+        model.GetComponent<MirrorMotion>().SetTarget(target);
+        Player.RunFrame(Frame);
+        Near(new Vector3(0f, 0f, -1f), model.localPosition);
+        Assert.True(Quaternion.Euler(0f, 90f, 0f) == model.localRotation);
     }
 
     static Vector3 OnAxis(int axis, float angle)
@@ -395,6 +418,19 @@ public class ComponentJobTests : SceneTest
         real.color = new Color(0.2f, 0.4f, 0.6f, 0.5f);
         Player.RunFrame(Frame);
         Assert.Equal(real.color, follower.color);
+    }
+
+    [Fact]
+    public void AnchorSlideMovesTheAnchoredPosition()
+    {
+        RectTransform canvas = Ui<Canvas>("Canvas").GetComponent<RectTransform>();
+        canvas.sizeDelta = new Vector2(1080f, 1920f);
+        Image panel = Ui<Image>("Panel", canvas);
+        panel.rectTransform.anchorMin = panel.rectTransform.anchorMax = new Vector2(0.5f, 1f);
+        panel.rectTransform.anchoredPosition = new Vector2(30f, 0f);
+        panel.StartCoroutine(AnimationCoroutines.Instance.LerpAnchorPos(panel.gameObject, 0f, -100f, 0.5f, AnimationCurve.Linear(0, 0, 1, 1)));
+        Run(1f);
+        Assert.Equal(new Vector2(30f, -100f), panel.rectTransform.anchoredPosition);
     }
 
     static float[] Spaced(string content, TextAnchor alignment)
@@ -485,6 +521,9 @@ public class ComponentJobTests : SceneTest
         Assert.Empty(buttons.clusters);
         container.localPosition = Vector3.one;
         Player.RunFrame(Frame);
+        Player.RunFrame(Frame);
+        Assert.Equal(clusters, buttons.clusters);
+        container.localPosition = Vector3.zero;
         Player.RunFrame(Frame);
         Assert.Equal(clusters, buttons.clusters);
     }

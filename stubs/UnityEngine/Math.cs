@@ -312,6 +312,7 @@ namespace UnityEngine
         public static float Min(float a, float b) { return a < b ? a : b; }
         public static int Min(int a, int b) { return a < b ? a : b; }
 
+        public static float Abs(float f) { return Math.Abs(f); }
         public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
         public static float Cos(float f) { return (float)Math.Cos(f); }
         public static float Tan(float f) { return (float)Math.Tan(f); }

@@ -116,6 +116,10 @@ namespace UnityEngine
             }
             foreach (Behaviour b in before)
                 if (!b.isActiveAndEnabled) Player.Send(b, "OnDisable");
+            // As in Unity, an object made inactive ends its behaviours' coroutines.
+            if (!value)
+                foreach (MonoBehaviour m in GetComponentsInChildren<MonoBehaviour>(true))
+                    m.StopAllCoroutines();
         }
 
         public T AddComponent<T>() where T : Component

@@ -149,10 +149,10 @@ namespace UnityEngine
         }
     }
 
-    public class AndroidJavaClass
+    public class AndroidJavaClass : IDisposable
     {
         static readonly Dictionary<string, Func<string, object[], object>> nativeClasses = new Dictionary<string, Func<string, object[], object>>();
-        readonly Func<string, object[], object> nativeClass;
+        Func<string, object[], object> nativeClass;
 
         public AndroidJavaClass(string className)
         {
@@ -175,6 +175,12 @@ namespace UnityEngine
         public T CallStatic<T>(string methodName, params object[] args)
         {
             return (T)Convert.ChangeType(nativeClass(methodName, args), typeof(T));
+        }
+
+        /// Lets go of the Java class: later calls on this handle fail.
+        public void Dispose()
+        {
+            nativeClass = null;
         }
     }
 }

@@ -5,7 +5,7 @@ using Solmedex.TargetTracking;
 
 namespace Solmedex.iGuide
 {
-	public class ARTargetActivatorSubController : MonoBehaviour
+	public class ARTargetActivatorSubController
 	{
 		private static ARTargetActivatorSubController instance = new ARTargetActivatorSubController ();
 		public static ARTargetActivatorSubController Instance

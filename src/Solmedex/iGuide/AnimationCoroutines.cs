@@ -273,12 +273,12 @@ namespace Solmedex.iGuide
 				float s = animationCurve.Evaluate(t);
 				float currentPos = Mathf.Lerp(initialPos, finalPos, s);
 				pos.y = currentPos;
-				rt.localPosition = pos;
+				rt.anchoredPosition3D = pos;
 				t += Time.deltaTime / timeSeconds;
 				yield return null;
 			}
 			pos.y = finalPos;
-			rt.localPosition = pos;
+			rt.anchoredPosition3D = pos;
 		}
 
 	}

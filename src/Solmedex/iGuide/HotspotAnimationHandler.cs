@@ -36,6 +36,7 @@ namespace Solmedex.iGuide
         {
             if (gameObject.activeInHierarchy)
             {
+                StopAllCoroutines();
                 StartCoroutine(FadeInHotspotImage());
                 IsOpen = true;
             }
@@ -48,6 +49,7 @@ namespace Solmedex.iGuide
         {
             if (gameObject.activeInHierarchy)
             {
+                StopAllCoroutines();
                 StartCoroutine(FadeOutHotspotImage());
                 IsOpen = false;
             }

@@ -16,7 +16,7 @@ namespace Solmedex.iGuide
 
 		private bool CheckHotspotType()
 		{
-			if (hotspot.ToString().Contains("cluster") || isHotspot == false)
+			if (hotspot.ToString().Contains("Cluster") || isHotspot == false)
 			{
 				return false;
 			}

@@ -683,33 +683,35 @@ namespace Solmedex.iGuide
         /// <summary>
         /// Repeats both edge tests every frame, so the label flips as the follower moves. The box
         /// centre goes to plus or minus half its current sizeDelta width, e.g. -125 at the right
-        /// edge, and the line end jumps to plus or minus LinePosition without animation.
+        /// edge (125 with flipLabelHorizontal), and the line end jumps to plus or minus
+        /// LinePosition without animation.
         /// </summary>
         private void Update()
         {
             if (WorldSpaceHotspotFollowerInScreenspace && IsOpen && hasBeenOpened == true)
             {
+                float flip = flipLabelHorizontal ? -1f : 1f;
                 if (IsAtVerticalScreenEdge() && IsAtRightHandScreenEdge())
                 {
-                    labelButton.transform.localPosition = new Vector3(-labelButton.GetComponent<RectTransform>().sizeDelta.x / 2f, manipulatedReverseButtonHeight, labelButton.transform.localPosition.z);
+                    labelButton.transform.localPosition = new Vector3(-flip * labelButton.GetComponent<RectTransform>().sizeDelta.x / 2f, manipulatedReverseButtonHeight, labelButton.transform.localPosition.z);
                     lineRenderer.Points[1].y = -LinePosition;
                     lineRenderer.SetAllDirty();
                 }
                 else if (IsAtVerticalScreenEdge() && !IsAtRightHandScreenEdge())
                 {
-                    labelButton.transform.localPosition = new Vector3(labelButton.GetComponent<RectTransform>().sizeDelta.x / 2f, manipulatedReverseButtonHeight, labelButton.transform.localPosition.z);
+                    labelButton.transform.localPosition = new Vector3(flip * labelButton.GetComponent<RectTransform>().sizeDelta.x / 2f, manipulatedReverseButtonHeight, labelButton.transform.localPosition.z);
                     lineRenderer.Points[1].y = -LinePosition;
                     lineRenderer.SetAllDirty();
                 }
                 else if (!IsAtVerticalScreenEdge() && IsAtRightHandScreenEdge())
                 {
-                    labelButton.transform.localPosition = new Vector3(-labelButton.GetComponent<RectTransform>().sizeDelta.x / 2f, manipulatedButtonHeight, labelButton.transform.localPosition.z);
+                    labelButton.transform.localPosition = new Vector3(-flip * labelButton.GetComponent<RectTransform>().sizeDelta.x / 2f, manipulatedButtonHeight, labelButton.transform.localPosition.z);
                     lineRenderer.Points[1].y = LinePosition;
                     lineRenderer.SetAllDirty();
                 }
                 else
                 {
-                    labelButton.transform.localPosition = new Vector3(labelButton.GetComponent<RectTransform>().sizeDelta.x / 2f, manipulatedButtonHeight, labelButton.transform.localPosition.z);
+                    labelButton.transform.localPosition = new Vector3(flip * labelButton.GetComponent<RectTransform>().sizeDelta.x / 2f, manipulatedButtonHeight, labelButton.transform.localPosition.z);
                     lineRenderer.Points[1].y = LinePosition;
                     lineRenderer.SetAllDirty();
                 }

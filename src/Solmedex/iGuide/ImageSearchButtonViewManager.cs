@@ -31,7 +31,7 @@ namespace Solmedex.iGuide
 
 			if(scrollCoroutine != null)
 			{
-				StopCoroutine (scrollCoroutine);
+				StopAllCoroutines ();
 			}
 
 			SetImagePositions ();
@@ -44,7 +44,7 @@ namespace Solmedex.iGuide
 
 			if(scrollCoroutine != null)
 			{
-				StopCoroutine (scrollCoroutine);
+				StopAllCoroutines ();
 			}
 
 			SetImagePositions ();

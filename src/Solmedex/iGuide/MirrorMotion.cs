@@ -122,8 +122,8 @@ namespace Solmedex.iGuide
         public void SetTarget(Transform newTarget)
         {
             target = newTarget;
-            lastTargetPos = target.position;
-            lastTargetRot = target.rotation;
+            lastTargetPos = target.localPosition;
+            lastTargetRot = target.localRotation;
         }
 
         public void Reset()

@@ -115,8 +115,9 @@ namespace Solmedex.iGuide
 		{
 			try {
 				//instantiate the class NativeBridge
-				AndroidJavaClass androidClass = new AndroidJavaClass (NativeJavaClassname);
-				return androidClass.CallStatic<T> (functionName, args);
+				using (AndroidJavaClass androidClass = new AndroidJavaClass (NativeJavaClassname)) {
+					return androidClass.CallStatic<T> (functionName, args);
+				}
 			} catch (Exception e) {
 				Debug.Log ("Exception accessing android : " + e.Message);
 			}
@@ -128,8 +129,9 @@ namespace Solmedex.iGuide
 		{
 			try {
 				//instantiate the class NativeBridge
-				AndroidJavaClass androidClass = new AndroidJavaClass (NativeJavaClassname);
-				androidClass.CallStatic (functionName, args);
+				using (AndroidJavaClass androidClass = new AndroidJavaClass (NativeJavaClassname)) {
+					androidClass.CallStatic (functionName, args);
+				}
 			} catch (Exception e) {
 				Debug.Log ("Exception accessing android : " + e.Message);
 			}

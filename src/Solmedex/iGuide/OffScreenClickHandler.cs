@@ -34,7 +34,7 @@ namespace Solmedex.iGuide
 					{
 						finalTouchPosition = touch.position.x;
 
-					if ((finalTouchPosition - initialTouchPosition == 0) && !UnityApplicationPresenter.Instance.OffScreenButtonInteractable)
+					if ((Mathf.Abs(finalTouchPosition - initialTouchPosition) <= offScreenButtonSensitivity) && !UnityApplicationPresenter.Instance.OffScreenButtonInteractable)
 						{
 							UnityApplicationPresenter.Instance.OnOffScreenButtonSelected();
 							Debug.Log("OnOffScreenButtonSelected function called");

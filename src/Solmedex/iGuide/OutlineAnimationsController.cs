@@ -2,8 +2,8 @@
  * Keeps one hotspot's outline overlays fading in and out as a set. Start registers the controller
  * with OutlinesAnimationPresenter and then zeroes every group's alpha, so outlines begin hidden.
  * The gradual methods run one coroutine that fades the groups one after another, waiting for each
- * before starting the next. AreOpened changes as soon as a fade is requested, not when it
- * finishes.
+ * before starting the next; every request first stops a fade still running. AreOpened changes as
+ * soon as a fade is requested, not when it finishes.
  */
 using UnityEngine;
 using System.Collections;
@@ -42,12 +42,14 @@ namespace Solmedex.iGuide
 
         public void GraduallyTurnOnOutlines()
         {
+            StopAllCoroutines();
             StartCoroutine(AnimateCanvasGroups(0f, 1f, FADE_IN_SPEED));
             AreOpened = true;
         }
 
         public void GraduallyTurnOffAllOutlinesInReverseOrder()
         {
+            StopAllCoroutines();
             StartCoroutine(AnimateCanvasGroups(1f, 0f, FADE_OUT_SPEED));
             AreOpened = false;
         }
@@ -58,6 +60,7 @@ namespace Solmedex.iGuide
         /// </summary>
         public void TurnOffAllOutlinesImmediately()
         {
+            StopAllCoroutines();
             if (outlineCanvasGroups != null)
             {
                 foreach (CanvasGroup canvasGroup in outlineCanvasGroups)

@@ -3,8 +3,8 @@
  * panel's height is fitted to the translated text on start and again on every resize notification
  * from NativeBridge. Show and hide slide the panel vertically between a position above the canvas
  * and an on-screen position. Both positions are recomputed from the current canvas height on every
- * call. Scrolls and fades each keep one running coroutine handle, so a new request stops the
- * previous one before starting its own.
+ * call. Fades keep one running coroutine handle and scrolls two, the scroll and the slide it waits
+ * on, so a new request stops the previous one before starting its own.
  */
 using UnityEngine;
 using System.Collections;
@@ -27,6 +27,7 @@ namespace Solmedex.iGuide
         float onScreenPosition;
 
         private Coroutine scrollCoroutine;
+        private Coroutine slideCoroutine;
         private Coroutine fadeCoroutine;
 
         private bool isInstructionsOut = false;
@@ -135,6 +136,10 @@ namespace Solmedex.iGuide
             {
                 StopCoroutine(scrollCoroutine);
             }
+            if (slideCoroutine != null)
+            {
+                StopCoroutine(slideCoroutine);
+            }
             SetImagePositions();
             // The 0 wait starts the slide at once; Lerp resumes from the panel's current y, so
             // reversing a half-finished slide carries on from where it stopped.
@@ -149,6 +154,10 @@ namespace Solmedex.iGuide
             if (scrollCoroutine != null)
             {
                 StopCoroutine(scrollCoroutine);
+            }
+            if (slideCoroutine != null)
+            {
+                StopCoroutine(slideCoroutine);
             }
             SetImagePositions();
             scrollCoroutine = StartCoroutine(ScrollButton(0f, onScreenPosition, offScreenPosition));
@@ -177,9 +186,10 @@ namespace Solmedex.iGuide
         private IEnumerator ScrollButton(float waitTime, float from, float to)
         {
             yield return new WaitForSeconds(waitTime);
-            yield return StartCoroutine(Lerp(from, to));
-            // Clearing the handle after the slide completes means the next show or hide has
-            // nothing to stop.
+            slideCoroutine = StartCoroutine(Lerp(from, to));
+            yield return slideCoroutine;
+            // Clearing the handle after the slide completes means the next show or hide has no
+            // scroll to stop.
             scrollCoroutine = null;
         }
 

@@ -3,7 +3,7 @@ using UnityEngine;
 
 namespace Solmedex.iGuide
 {
-	public class OutlinesAnimationPresenter : MonoBehaviour
+	public class OutlinesAnimationPresenter
 	{
 		private static OutlinesAnimationPresenter instance = new OutlinesAnimationPresenter();
 

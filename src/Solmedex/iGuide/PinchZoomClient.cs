@@ -38,6 +38,11 @@ namespace Solmedex.iGuide
             Init();
         }
 
+        private void OnDestroy()
+        {
+            PinchZoomManager.onZoomChange -= Callback_OnZoomChanged;
+        }
+
         void Callback_OnZoomChanged()
         {
             if (myRectTransform != null)

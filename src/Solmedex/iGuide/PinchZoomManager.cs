@@ -24,8 +24,8 @@ namespace Solmedex.iGuide
 
         private void Start()
         {
-            ZoomFactor = 0;
-            ZoomScale = Mathf.Lerp(minZoom, maxZoom, ZoomFactor);
+            ZoomFactor = minZoom;
+            ZoomScale = (ZoomFactor - minZoom) / (maxZoom - minZoom);
         }
 
         void Update()
@@ -97,7 +97,7 @@ namespace Solmedex.iGuide
         {
             // Reset returns to minZoom and notifies listeners just as a pinch would.
             ZoomFactor = minZoom;
-            ZoomScale = Mathf.Lerp(minZoom, maxZoom, ZoomFactor);
+            ZoomScale = (ZoomFactor - minZoom) / (maxZoom - minZoom);
 
             if(onZoomChange != null)
             {

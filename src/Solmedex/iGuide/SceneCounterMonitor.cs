@@ -11,12 +11,11 @@ namespace Solmedex.iGuide
 
 		private void Awake()
 		{
-			UnityApplicationPresenter.Instance.SetSceneCounterMonitor(this);
-
 			if(instance == null)
 			{
 				DontDestroyOnLoad(gameObject);
 				instance = this;
+				UnityApplicationPresenter.Instance.SetSceneCounterMonitor(this);
 			}
 			else if(instance != this)
 			{

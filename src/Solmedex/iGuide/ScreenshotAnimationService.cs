@@ -38,6 +38,7 @@ namespace Solmedex.iGuide
             // still fading in.
             screenshotImageCanvasGroup.blocksRaycasts = true;
             IsOpen = true;
+            StopAllCoroutines();
             StartCoroutine(AnimationCoroutines.Instance.LerpCanvasGroup(screenshotImageCanvasGroup, 0f, 1f, FADE_TIME));
         }
 
@@ -47,6 +48,7 @@ namespace Solmedex.iGuide
             // even if the image was not fully shown.
             screenshotImageCanvasGroup.blocksRaycasts = false;
             IsOpen = false;
+            StopAllCoroutines();
             StartCoroutine(AnimationCoroutines.Instance.LerpCanvasGroup(screenshotImageCanvasGroup, 1f, 0f, FADE_TIME));
         }
     }

@@ -16,8 +16,8 @@ namespace Solmedex.iGuide
 
 		private bool wasTracking = false;
 
-		private int timeSecondsWhenTargetWasFound;
-		private int timeSecondsWhenTargetWasLost;
+		private long timeSecondsWhenTargetWasFound;
+		private long timeSecondsWhenTargetWasLost;
 
 		private SplineAnimationTimer()
 		{
@@ -26,23 +26,23 @@ namespace Solmedex.iGuide
 
 		public void OnTrackingLocked()
 		{
-			timeSecondsWhenTargetWasFound = DateTime.Now.Second;
+			timeSecondsWhenTargetWasFound = DateTime.Now.Ticks / TimeSpan.TicksPerSecond;
 			Debug.Log("<color=green>timeSecondsWhenTargetWasFound = </color>" + timeSecondsWhenTargetWasFound);
 
 		}
 
 		public void OnTrackingLost()
 		{
-			timeSecondsWhenTargetWasLost = DateTime.Now.Second;
+			timeSecondsWhenTargetWasLost = DateTime.Now.Ticks / TimeSpan.TicksPerSecond;
 			Debug.Log("<color=blue>timeSecondsWhenTargetWasLost = </color>" + timeSecondsWhenTargetWasLost);
 
 		}
 
 		public bool HasPassedElapsedTime(int elapsedTime)
 		{
-			Debug.Log("elapsedTime = " + (Mathf.Max(timeSecondsWhenTargetWasLost, timeSecondsWhenTargetWasFound) - Mathf.Min(timeSecondsWhenTargetWasLost, timeSecondsWhenTargetWasFound)));
+			Debug.Log("elapsedTime = " + (Math.Max(timeSecondsWhenTargetWasLost, timeSecondsWhenTargetWasFound) - Math.Min(timeSecondsWhenTargetWasLost, timeSecondsWhenTargetWasFound)));
 
-			if (Mathf.Max(timeSecondsWhenTargetWasLost, timeSecondsWhenTargetWasFound) - Mathf.Min(timeSecondsWhenTargetWasLost, timeSecondsWhenTargetWasFound) <= elapsedTime)
+			if (Math.Max(timeSecondsWhenTargetWasLost, timeSecondsWhenTargetWasFound) - Math.Min(timeSecondsWhenTargetWasLost, timeSecondsWhenTargetWasFound) <= elapsedTime)
 			{
 				if (wasTracking == false)
 				{

@@ -3,7 +3,7 @@ using UnityEngine;
 
 namespace Solmedex.iGuide
 {
-    public class StalkAnimationSubconttroller : MonoBehaviour
+    public class StalkAnimationSubconttroller
     {
         
         private List<StalkAnimationService> stalkAnimationService = new List<StalkAnimationService>();

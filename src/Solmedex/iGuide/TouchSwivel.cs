@@ -15,7 +15,7 @@ namespace Solmedex.iGuide
     {
         /// <summary>
         /// ZoomScale is divided by this value, so it sets how strongly zoom reduces the rotation
-        /// speed.
+        /// speed; zero leaves the speed unreduced.
         /// </summary>
         [SerializeField]
         private float zoomMoveRatio = 0;
@@ -48,7 +48,7 @@ namespace Solmedex.iGuide
             {
                 // For example, with a speed of 1 and a ratio of 2, a ZoomScale of 0 gives 1, 0.5
                 // gives 0.75 and 1 gives 0.5.
-                float androidDiff = androidSpeed * (1 - PinchZoomManager.ZoomScale / zoomMoveRatio);
+                float androidDiff = zoomMoveRatio == 0 ? androidSpeed : androidSpeed * (1 - PinchZoomManager.ZoomScale / zoomMoveRatio);
                 // Exactly one touch is required, so a two-finger pinch never rotates the object.
                 if (Input.touchCount == 1)
                 {
