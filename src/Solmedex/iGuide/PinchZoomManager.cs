@@ -25,7 +25,7 @@ namespace Solmedex.iGuide
         private void Start()
         {
             ZoomFactor = minZoom;
-            ZoomScale = (ZoomFactor - minZoom) / (maxZoom - minZoom);
+            ZoomScale = 0;
         }
 
         void Update()
@@ -97,7 +97,7 @@ namespace Solmedex.iGuide
         {
             // Reset returns to minZoom and notifies listeners just as a pinch would.
             ZoomFactor = minZoom;
-            ZoomScale = (ZoomFactor - minZoom) / (maxZoom - minZoom);
+            ZoomScale = 0;
 
             if(onZoomChange != null)
             {
