@@ -31,9 +31,8 @@ namespace Solmedex.iGuide {
 		/// A key missing from the table yields an empty string instead of an exception.
 		/// </summary>
 		public string GetString(ResourceKey key) {
-			if (i18nStringMap.ContainsKey((string)key)) {
-				string text = i18nStringMap[(string)key];
-				return text;
+			if (i18nStringMap.ContainsKey(key)) {
+				return i18nStringMap[key];
 			}
 			return string.Empty;
 		}

@@ -55,7 +55,7 @@ namespace Solmedex.iGuide
             GetAndAssignLabelText();
             StalkAnimationSubconttroller.Instance.AddStalkAnimationService(this);
             InitialiaseStalkValues();
-            NativeBridge.Instance.AddResizedNotificationHandler(new ResizedNotification(GetAndAssignLabelText));
+            NativeBridge.Instance.AddResizedNotificationHandler(GetAndAssignLabelText);
 
         }
 

@@ -38,7 +38,7 @@ namespace Solmedex.iGuide
 
 		Vector2 WorldToScreen(Vector3 position)
 		{
-			Vector2 viewportPosition    = (Vector2) Camera.main.WorldToViewportPoint(position);
+			Vector2 viewportPosition    = Camera.main.WorldToViewportPoint(position);
 			// Maps viewport values from 0 to 1 onto coordinates centred on the canvas. For
 			// example, on a 1080×1920 canvas, viewport (0.5, 0.5) gives (0, 0) and (0, 0) gives
 			// (−540, −960). This matches anchoredPosition when the element is anchored at the
