@@ -28,7 +28,7 @@ public abstract class SceneTest : IDisposable
         Input.mousePosition = Vector3.zero;
         Player.SceneBuilder = Scenes.Build;
         UnityApplicationPresenter.Instance.GoBackToMainScene(true);
-        UnityApplicationPresenter.Instance.LayerCountManager = 0;
+        UnityApplicationPresenter.Instance.LayerCount = 0;
         Player.Reset();
         Native.Calls.Clear();
         Console.SetOut(output);

@@ -151,10 +151,9 @@ namespace Solmedex.iGuide
         private const float BUBBLE_ANIMATE_SPEED = 0.25f;
 
         /// <summary>
-        /// A limit on character length, not on words, beyond which StringModifier considers a line
-        /// break.
+        /// The character length beyond which StringModifier considers a line break.
         /// </summary>
-        private const int WORD_COUNT_LIMIT = 20;
+        private const int CHARACTER_LIMIT = 20;
 
         /// <summary>
         /// Serves as both the minimum number of spaces needed to split and the position of the
@@ -492,7 +491,7 @@ namespace Solmedex.iGuide
         {
             int stringLength = inputString.Length;
 
-            if(stringLength <= WORD_COUNT_LIMIT)
+            if(stringLength <= CHARACTER_LIMIT)
             {
                 return true;
             }

@@ -55,7 +55,7 @@ namespace Solmedex.iGuide
 		{
 			Debug.Log("Image Search Button has been clicked!");
 
-			UnityApplicationPresenter.Instance.LayerCountManager = 1;
+			UnityApplicationPresenter.Instance.LayerCount = 1;
 			UnityApplicationPresenter.Instance.OnSceneChanged();
 		}
 

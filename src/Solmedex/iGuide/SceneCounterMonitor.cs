@@ -7,7 +7,7 @@ namespace Solmedex.iGuide
 	{
 		public static SceneCounterMonitor instance;
 
-		private int values = 0;
+		private int sceneCount = 0;
 
 		private void Awake()
 		{
@@ -25,19 +25,19 @@ namespace Solmedex.iGuide
 
 		public void AddCounter()
 		{
-			values += 1;
+			sceneCount += 1;
 
-			Debug.Log("Current scene count is " + values);
+			Debug.Log("Current scene count is " + sceneCount);
 		}
 
 		public int GetCurrentSceneCount()
 		{
-			return values;
+			return sceneCount;
 		}
 
 		private void OnDestroy()
 		{
-			values = 0;
+			sceneCount = 0;
 		}
 	}
 }

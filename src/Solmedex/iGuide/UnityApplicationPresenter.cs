@@ -128,7 +128,7 @@ namespace Solmedex.iGuide {
 
         #region App states
 
-        public int LayerCountManager {
+        public int LayerCount {
             set {
                 layerCount = value;
             }
