@@ -9,7 +9,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// The rules and branches that jobs 1–17 rest on.
+/// The rules and branches that the scene's flows in AppTests rest on.
 public class AppRuleTests : SceneTest
 {
     [Fact]

@@ -5,8 +5,8 @@ using UnityEngine.UI;
 using Vuforia;
 using Xunit;
 
-/// Jobs 1–17: the scene as the example builds it, started and driven as the host does.
-public class AppJobTests : SceneTest
+/// The scene as the example builds it, started and driven as the host does.
+public class AppTests : SceneTest
 {
     static float Width(string name)
     {

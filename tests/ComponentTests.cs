@@ -8,7 +8,7 @@ using UnityEngine.UI.Extensions;
 using Vuforia;
 using Xunit;
 
-public class ComponentJobTests : SceneTest
+public class ComponentTests : SceneTest
 {
     const float Frame = 1f / 30f;
     static readonly Vector3[] Straight = { Vector3.zero, new Vector3(1f, 0f, 0f), new Vector3(2f, 0f, 0f), new Vector3(3f, 0f, 0f) };
