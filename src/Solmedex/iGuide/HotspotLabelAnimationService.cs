@@ -508,16 +508,16 @@ namespace Solmedex.iGuide
         private string SplitIntoLines(string inputString)
         {
             //Replace the nth space with a line break.
-            int myIndex = 0;
+            int spaceCount = 0;
             int charCount = 0;
 
             string result = null;
 
-            while (myIndex < SPLIT_AT_SPACE)
+            while (spaceCount < SPLIT_AT_SPACE)
             {
                 if (inputString[charCount++] == ' ')
                 {
-                    myIndex++;
+                    spaceCount++;
                 }
             }
 

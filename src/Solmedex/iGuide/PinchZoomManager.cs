@@ -36,19 +36,19 @@ namespace Solmedex.iGuide
                 Touch touchOne = Input.GetTouch(1);
 
                 // Get the movement of each touch since the previous frame.
-                Vector2 touchZeroPrevPos = touchZero.deltaPosition;
-                Vector2 touchOnePrevPos = touchOne.deltaPosition;
+                Vector2 touchZeroDelta = touchZero.deltaPosition;
+                Vector2 touchOneDelta = touchOne.deltaPosition;
 
                 Vector2 zeroTouchPos = touchZero.position;
                 Vector2 oneTouchPos = touchOne.position;
 
                 // Dividing by screen size turns the positions and deltas into fractions of the
                 // screen, so the same pinch gives the same zoom change at any resolution.
-                touchZeroPrevPos.x /= Screen.width;
-                touchZeroPrevPos.y /= Screen.height;
+                touchZeroDelta.x /= Screen.width;
+                touchZeroDelta.y /= Screen.height;
 
-                touchOnePrevPos.x /= Screen.width;
-                touchOnePrevPos.y /= Screen.height;
+                touchOneDelta.x /= Screen.width;
+                touchOneDelta.y /= Screen.height;
 
                 zeroTouchPos.x /= Screen.width;
                 zeroTouchPos.y /= Screen.height;
@@ -57,8 +57,8 @@ namespace Solmedex.iGuide
                 oneTouchPos.y /= Screen.height;
 
                 // Find the position in the previous frame of each touch.
-                Vector2 touchZeroPrevLoc = zeroTouchPos - touchZeroPrevPos;
-                Vector2 touchOnePrevLoc = oneTouchPos - touchOnePrevPos;
+                Vector2 touchZeroPrevLoc = zeroTouchPos - touchZeroDelta;
+                Vector2 touchOnePrevLoc = oneTouchPos - touchOneDelta;
 
                 // Subtracting each touch's delta from its current position gives the spacing the
                 // fingers had one frame earlier.
